@@ -43,7 +43,7 @@ public class FlavorSelect : MonoBehaviour {
 		// empty array makes the indexing fail.
 		Rnum = Random.Range (0, flavors.Length);
 		flavors [Rnum].SetActive (true);
-		AppController.FlavorID = Rnum;
+		AppController.SelectedFlavorIndex = AppController.FlavorID = Rnum;
 		StartTimer = true;
 	}
 }

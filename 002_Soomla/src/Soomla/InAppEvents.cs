@@ -35,8 +35,7 @@ namespace Soomla
 
 		
 		/// <summary>
-		/// Only the no-ads item acts; the coin cases all fall through to break and grant nothing
-		/// here.
+		/// A coin pack adds its coins and saves them as TimeScore does; the no-ads item removes the ads.
 		/// </summary>
 		public void onMarketPurchase(PurchasableVirtualItem pvi, string payload, Dictionary<string, string> extra) {
 
@@ -44,18 +43,26 @@ namespace Soomla
 			{
 			case StoreAssets.My_Coffee_Shop_Coin_2000_ID:
 				{
+					AppController.Coins += 2000;
+					PlayerPrefs.SetInt ("Coins", AppController.Coins);
 					break;
 				}
 			case StoreAssets.My_Coffee_Shop_Coin_5000_ID:
 				{
+					AppController.Coins += 5000;
+					PlayerPrefs.SetInt ("Coins", AppController.Coins);
 					break;
 				}
 			case StoreAssets.My_Coffee_Shop_Coin_8000_ID:
 				{
+					AppController.Coins += 8000;
+					PlayerPrefs.SetInt ("Coins", AppController.Coins);
 					break;
 				}
 			case StoreAssets.My_Coffee_Shop_Coin_15000_ID:
 				{
+					AppController.Coins += 15000;
+					PlayerPrefs.SetInt ("Coins", AppController.Coins);
 					break;
 				}
 			case StoreAssets.My_Coffee_Shop_No_Ads_ID:
