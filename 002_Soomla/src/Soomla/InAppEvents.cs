@@ -35,7 +35,7 @@ namespace Soomla
 
 		
 		/// <summary>
-		/// A coin pack adds its coins and saves them as TimeScore does; the no-ads item removes the ads.
+		/// A coin pack adds its coins; the no-ads item removes the ads.
 		/// </summary>
 		public void onMarketPurchase(PurchasableVirtualItem pvi, string payload, Dictionary<string, string> extra) {
 
@@ -43,26 +43,22 @@ namespace Soomla
 			{
 			case StoreAssets.My_Coffee_Shop_Coin_2000_ID:
 				{
-					AppController.Coins += 2000;
-					PlayerPrefs.SetInt ("Coins", AppController.Coins);
+					AddCoins (2000);
 					break;
 				}
 			case StoreAssets.My_Coffee_Shop_Coin_5000_ID:
 				{
-					AppController.Coins += 5000;
-					PlayerPrefs.SetInt ("Coins", AppController.Coins);
+					AddCoins (5000);
 					break;
 				}
 			case StoreAssets.My_Coffee_Shop_Coin_8000_ID:
 				{
-					AppController.Coins += 8000;
-					PlayerPrefs.SetInt ("Coins", AppController.Coins);
+					AddCoins (8000);
 					break;
 				}
 			case StoreAssets.My_Coffee_Shop_Coin_15000_ID:
 				{
-					AppController.Coins += 15000;
-					PlayerPrefs.SetInt ("Coins", AppController.Coins);
+					AddCoins (15000);
 					break;
 				}
 			case StoreAssets.My_Coffee_Shop_No_Ads_ID:
@@ -81,6 +77,12 @@ namespace Soomla
 			}
 			}
 
+
+		// Saved as TimeScore saves them.
+		void AddCoins(int coins) {
+			AppController.Coins += coins;
+			PlayerPrefs.SetInt ("Coins", AppController.Coins);
+		}
 
 		public void onMarketRefund(PurchasableVirtualItem pvi) {
 		}
