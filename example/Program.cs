@@ -105,7 +105,7 @@ public static class Program {
 		milk.gameObject.AddComponent<Animator> ();
 		DrinkMilk cup = Button<DrinkMilk> ("Cup", 2, -2, true);
 		cup.btnType = 2;
-		cup.gameObject.AddComponent<AudioSource> ();
+		cup.gameObject.AddComponent<AudioSource> ().clip = new AudioClip { name = "drink" };
 		Button<MiniGamePopUp> ("MiniGame", 0, 2, true).btnType = 1;
 		Label<Timer> ("Clock", -3, 4).Type = 1;
 		Label<Timer> ("Coins", 3, 4).Type = 2;

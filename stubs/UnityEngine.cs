@@ -41,7 +41,11 @@ namespace UnityEngine {
 		internal List<Component> components = new List<Component> ();
 
 		public GameObject (string name) { this.name = name; Player.objects.Add (this); }
-		public void SetActive (bool value) { activeSelf = value; }
+		// An object hidden stops its sounds.
+		public void SetActive (bool value) {
+			activeSelf = value;
+			if (!value) foreach (Component c in components) if (c is AudioSource) ((AudioSource)c).Stop ();
+		}
 
 		public Component GetComponent (Type type) {
 			foreach (Component c in components) if (type.IsInstanceOfType (c)) return c;
@@ -103,9 +107,12 @@ namespace UnityEngine {
 		}
 	}
 
+	public class Transform { public Vector3 position; }
+
 	// Screen points are world units.
 	public class Camera {
 		public static Camera main = new Camera ();
+		public Transform transform = new Transform ();
 		public Vector3 ScreenToWorldPoint (Vector3 position) { return position; }
 	}
 
@@ -134,6 +141,14 @@ namespace UnityEngine {
 		public float volume = 1;
 		public void Play () { isPlaying = true; Console.WriteLine ("sound: " + gameObject.name); }
 		public void Stop () { isPlaying = false; }
+		// A sound of its own object, named after the clip.
+		public static void PlayClipAtPoint (AudioClip clip, Vector3 position) {
+			GameObject g = new GameObject (clip.name);
+			g.position = position;
+			AudioSource source = g.AddComponent<AudioSource> ();
+			source.clip = clip;
+			source.Play ();
+		}
 	}
 
 	public struct Vector2 {

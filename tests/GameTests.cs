@@ -74,9 +74,11 @@ public class GameTests {
 		Player.Release ();
 		Player.Frame ();
 		Assert.Equal (1, milk.speed);
+		AudioClip drink = cup.GetComponent<AudioSource> ().clip;
 		Player.Tap (2, -2);
 		Assert.False (cup.activeSelf);
-		Assert.True (Playing (cup));
+		// Heard though the cup is hidden.
+		Assert.Contains (Player.objects, g => { AudioSource s = g.GetComponent<AudioSource> (); return s != null && s.isPlaying && s.clip == drink; });
 	}
 
 	[Fact]

@@ -23,7 +23,8 @@ public class DrinkMilk : MonoBehaviour {
 			// Detected keeps one held touch from firing twice; touch end or cancel clears it.
 			if( Input.GetTouch(0).phase == TouchPhase.Began && detected == false && GetComponent<Collider2D>() == Physics2D.OverlapPoint(touchPos2D) ) {
 				if( btnType == 2 ) {
-					GetComponent<AudioSource>().Play();
+					// Played at the listener on its own object, as hiding this one would stop its source.
+					AudioSource.PlayClipAtPoint(GetComponent<AudioSource>().clip, Camera.main.transform.position);
 					gameObject.SetActive(false);
 				}
 				detected = true;
