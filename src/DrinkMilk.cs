@@ -10,7 +10,7 @@ public class DrinkMilk : MonoBehaviour {
 	public virtual void Start () {
 		// Only type 1 gets an animator, and it starts frozen at speed 0.
 		if( btnType == 1 ) {
-			anim = (Animator)GetComponent(typeof(Animator));
+			anim = GetComponent<Animator>();
 			anim.speed = 0;
 		}
 	}

@@ -72,7 +72,6 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject;
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T> (); }
-		public Component GetComponent (Type type) { return gameObject.GetComponent (type); }
 		internal Component Clone () { return (Component)MemberwiseClone (); }
 	}
 
