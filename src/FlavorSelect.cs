@@ -32,7 +32,7 @@ public class FlavorSelect : MonoBehaviour {
 			}
 			else
 			{
-				curTime += 1 * Time.deltaTime;
+				curTime += Time.deltaTime;
 			}		
 		}	
 	}

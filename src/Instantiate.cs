@@ -30,7 +30,7 @@ public class Instantiate : MonoBehaviour {
 
 			curTime = 0f;
 		} else {
-			curTime += 1 * Time.deltaTime;
+			curTime += Time.deltaTime;
 		}
 
 

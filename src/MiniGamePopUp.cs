@@ -18,7 +18,7 @@ public class MiniGamePopUp : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if(Input.touchCount > 0 && Input.touchCount ==  1)
+		if(Input.touchCount == 1)
 		{
 			Vector3 worldVector = Camera.main.ScreenToWorldPoint (Input.GetTouch(0).position);
 			touchPos = new Vector2 (worldVector.x,worldVector.y);

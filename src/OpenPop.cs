@@ -25,13 +25,13 @@ public class OpenPop : MonoBehaviour {
 
 
 		// Only a single-finger touch counts; two or more fingers are ignored.
-		if(Input.touchCount > 0 && Input.touchCount ==  1)
+		if(Input.touchCount == 1)
 		{
 			Vector3 worldVector = Camera.main.ScreenToWorldPoint (Input.GetTouch(0).position);
 			Vector2 worldPos = new Vector2 (worldVector.x,worldVector.y);
 			
 			// Only Type 0 opens the popup; any other Type makes this object ignore taps.
-			if (Input.GetTouch (0).phase == TouchPhase.Began && detected == false && GetComponent<Collider2D>() == Physics2D.OverlapPoint (worldPos) && detected == false&& Type == 0) {
+			if (Input.GetTouch (0).phase == TouchPhase.Began && detected == false && GetComponent<Collider2D>() == Physics2D.OverlapPoint (worldPos) && Type == 0) {
 
 				
 				for(int i=0;i<parent.Length;i++)

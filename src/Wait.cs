@@ -26,7 +26,7 @@ public class Wait : MonoBehaviour {
 			
 			curTime = 0f;
 		} else {
-			curTime += 1 * Time.deltaTime;
+			curTime += Time.deltaTime;
 		}
 	
 	}
