@@ -10,7 +10,6 @@ public class Instantiate : MonoBehaviour {
 	float TimetoChange = 0.75f;
 	float curTime;
 	int Rnum;
-	float xRum;
 	Vector3 pos;
 
 	
@@ -48,8 +47,7 @@ public class Instantiate : MonoBehaviour {
 
 	void GetPosition(){
 		// The integer overload excludes the upper bound, so x is one of -4 to 3.
-		xRum = Random.Range(-4, 4);
-		pos.x = xRum;
+		pos.x = Random.Range(-4, 4);
 	}
 
 	void GetNum(){

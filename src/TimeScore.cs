@@ -44,8 +44,7 @@ public class TimeScore : MonoBehaviour {
 
 		if(Type == 2)
 		{
-			Text Scored = GetComponent<Text>();
-			Scored.text = Score.ToString();
+			GetComponent<Text>().text = Score.ToString();
 		}
 		else if(AppController.MiniTimer)
 		{
@@ -72,9 +71,7 @@ public class TimeScore : MonoBehaviour {
 					AppController.MiniTimer = false;
 				}
 			}
-			Text timerText = GetComponent<Text>();
-
-			timerText.text = mins.ToString() +":" +seconds.ToString();
+			GetComponent<Text>().text = mins.ToString() +":" +seconds.ToString();
 		}
 	}
 }

@@ -18,8 +18,7 @@ public class Timer : MonoBehaviour {
 	void Update () {
 		// A type 2 Timer shows coins, and any other type runs the clock.
 		if (Type == 2) {
-			Text T = GetComponent<Text> ();
-			T.text = AppController.Coins.ToString ();
+			GetComponent<Text> ().text = AppController.Coins.ToString ();
 		} else {
 			AppController.timer += Time.deltaTime;
 			if (AppController.timer >= 60f) {	
@@ -29,8 +28,7 @@ public class Timer : MonoBehaviour {
 				AppController.timer -= 60f;
 			}
 			AppController.seconds = (int)AppController.timer % 60;
-			Text t = GetComponent<Text> ();
-			t.text = AppController.mins.ToString () + ":" + AppController.seconds.ToString ();
+			GetComponent<Text> ().text = AppController.mins.ToString () + ":" + AppController.seconds.ToString ();
 		}
 	}
 }
