@@ -10,12 +10,12 @@ public class BannerAdmob : MonoBehaviour {
 
 	void Start () {
 		bannerView = new BannerView ();
-		if (!AddsBought ())
+		if (!AdsBought ())
 			bannerView.LoadAd ();
 	}
 
 	// InAppEvents stores the no-ads purchase for a later launch.
-	public static bool AddsBought () {
+	public static bool AdsBought () {
 		return KeyValueStorage.GetValue ("MyCoffeeShopAddsBought") == "True";
 	}
 }

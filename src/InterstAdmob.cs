@@ -9,7 +9,7 @@ public class InterstAdmob : MonoBehaviour {
 
 	void Start () {
 		interstitial = new InterstitialAd ();
-		if (!BannerAdmob.AddsBought ())
+		if (!BannerAdmob.AdsBought ())
 			interstitial.LoadAd ();
 	}
 }

@@ -9,19 +9,19 @@ public class TouchBallon : MonoBehaviour {
 
 	bool detected;
 	Vector2 touchPos;
-	SpriteRenderer spriteChange;
+	SpriteRenderer spriteRenderer;
 	Sprite defaultSprite;
 
 	public Sprite changeSprite;
 
 
 	void Awake(){
-		spriteChange = GetComponent<SpriteRenderer> ();
+		spriteRenderer = GetComponent<SpriteRenderer> ();
 	}
 	// Use this for initialization
 	void Start () {
-		// The starting sprite is read in Start because spriteChange is only set in Awake.
-		defaultSprite = spriteChange.sprite;
+		// The starting sprite is read in Start because spriteRenderer is only set in Awake.
+		defaultSprite = spriteRenderer.sprite;
 	}
 	
 	// Update is called once per frame
@@ -38,7 +38,7 @@ public class TouchBallon : MonoBehaviour {
 				{
 					if(AppController.isMusic)
 						GetComponent<AudioSource>().Play();
-					spriteChange.sprite = changeSprite;
+					spriteRenderer.sprite = changeSprite;
 					// Turning off the collider means a balloon can score only once.
 					GetComponent<Collider2D>().enabled = false;
 					// TimeScore reacts to this shared static count, winning at exactly 30.
@@ -48,7 +48,7 @@ public class TouchBallon : MonoBehaviour {
 				{
 					if(AppController.isMusic)
 						GetComponent<AudioSource>().Play();
-					spriteChange.sprite = changeSprite;
+					spriteRenderer.sprite = changeSprite;
 				}
 
 				detected = true;
